@@ -38,7 +38,7 @@ namespace UnityEngine
             string[] repeat = line.Split('*', 2);
             Input.held = new HashSet<string>();
             Input.axes = new Dictionary<string, float>();
-            foreach (string item in repeat[^1].Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries))
+            foreach (string item in repeat[^1].Split(','))
             {
                 string[] pair = item.Split('=');
                 if (pair.Length == 1)

@@ -41,9 +41,9 @@ public class PlayerMovement : MonoBehaviour
             jumpTimer = jumpCooldownFrames;
         }
         ySpeed += gravity * Time.deltaTime;
-        Vector3 jumpMove = new Vector3(move.x, ySpeed, move.z);
+        Vector3 jumpMove = new Vector3(move.x * currentSpeed, ySpeed, move.z * currentSpeed);
 
-        // The whole vector, the vertical part included, is multiplied by currentSpeed.
-        controller.Move(jumpMove * currentSpeed * Time.deltaTime);
+        // currentSpeed scales only the horizontal part; ySpeed moves the player as it is.
+        controller.Move(jumpMove * Time.deltaTime);
     }
 }

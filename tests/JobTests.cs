@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Each job through a fresh run of the built start, fed typed lines and read back by its screen.
+/// Each job; all but Boot through a fresh run of the built start, fed typed lines, read by its screen.
 /// </summary>
 public class JobTests
 {

@@ -33,12 +33,16 @@ public class PlayerMovement : MonoBehaviour
         {
             jumpTimer--;
         }
-        if (jumpTimer == 0 && Input.GetButtonDown("Jump"))
+        if (jumpTimer == 0 && controller.isGrounded && Input.GetButtonDown("Jump"))
         {
             // Launch speed for the jump height is sqrt(2 * h * g): with 2 and -9.81 that is
             // sqrt(39.24), about 6.26.
             ySpeed = Mathf.Sqrt(jumpHeight * -2f * gravity);
             jumpTimer = jumpCooldownFrames;
+        }
+        if (controller.isGrounded && ySpeed < 0f)
+        {
+            ySpeed = 0f;
         }
         ySpeed += gravity * Time.deltaTime;
         Vector3 jumpMove = new Vector3(move.x * currentSpeed, ySpeed, move.z * currentSpeed);

@@ -81,12 +81,12 @@ public class JobTests
     }
 
     [Fact]
-    public void Player_walks_sprints_and_waits_out_the_jump_cooldown()
+    public void Player_walks_sprints_and_jumps_again_only_once_landed()
     {
-        string[] screen = Run(Menu, Play, "60*Vertical=1", "60*Vertical=1,LeftShift", "Jump", "29*", "Jump", "50*");
+        string[] screen = Run(Menu, Play, "60*Vertical=1", "60*Vertical=1,LeftShift", "Jump", "29*", "Jump", "29*", "Jump", "50*");
         Assert.Equal(5f, View(screen[2])[2], 2);
         Assert.Equal(15f, View(screen[3])[2], 2);
-        Assert.Equal(1.6f, View(screen[7])[1], 2);
+        Assert.Equal(1.6f, View(screen[9])[1], 2);
     }
 
     [Fact]

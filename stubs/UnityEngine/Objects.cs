@@ -130,13 +130,16 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Moves its transform; a flat floor at height 0 stops it going lower.
+    /// Moves its transform; a flat floor at height 0 stops it going lower, and grounds it.
     /// </summary>
     public class CharacterController : Component
     {
+        public bool isGrounded;
+
         public void Move(Vector3 motion)
         {
             Vector3 p = transform.localPosition + motion;
+            isGrounded = p.y <= 0;
             transform.localPosition = new Vector3(p.x, System.Math.Max(p.y, 0), p.z);
         }
     }

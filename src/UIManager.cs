@@ -38,9 +38,9 @@ public class UIManager : MonoBehaviour
         canvas.renderMode = RenderMode.ScreenSpaceOverlay;
 
         // Add scaling for UI
-        CanvasScaler scaler = canvasObject.AddComponent<CanvasScaler>();
+        canvasObject.AddComponent<CanvasScaler>();
         // Without a GraphicRaycaster on the canvas, the buttons receive no clicks.
-        GraphicRaycaster raycaster = canvasObject.AddComponent<GraphicRaycaster>();
+        canvasObject.AddComponent<GraphicRaycaster>();
 
         // Assign the UI elements
         mainMenuUI = canvasObject;

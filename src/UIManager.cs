@@ -152,7 +152,7 @@ public class UIManager : MonoBehaviour
             }
             else
             {
-                mainMenuUI.gameObject.SetActive(true); // Enable the pause menu UI
+                mainMenuUI.SetActive(true); // Enable the pause menu UI
                 mainMenuCamera.gameObject.SetActive(true); // Switch to the pause menu camera
                 playerCamera.gameObject.SetActive(false); // Disable the player
                 // Frees the pointer so it can reach the buttons.
@@ -171,7 +171,7 @@ public class UIManager : MonoBehaviour
     public void StartGame()
     {
         // Disable main MM UI
-        mainMenuUI.gameObject.SetActive(false);
+        mainMenuUI.SetActive(false);
 
         // Switch to the player camera
         playerCamera.gameObject.SetActive(true); // Enable the player camera

@@ -25,13 +25,13 @@ public class UIManager : MonoBehaviour
     /// <summary>
     /// True while the menu is showing. It decides whether Escape quits or returns to the menu.
     /// </summary>
-    private bool isMM;
+    private bool isInMainMenu;
 
     void Start()
     {
         mainMenuCamera.gameObject.SetActive(true);
         playerCamera.gameObject.SetActive(false); 
-        isMM = true;
+        isInMainMenu = true;
         // Create Canvas for UI
         GameObject canvasObject = new GameObject("Canvas");
         canvas = canvasObject.AddComponent<Canvas>();
@@ -146,9 +146,9 @@ public class UIManager : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Escape)) // Pause the game if Escape is pressed
         {
-            if(isMM)
+            if(isInMainMenu)
             {
-                QuitGame(); // Quit the game if in the MM
+                QuitGame(); // Quit the game if in the menu
             }
             else
             {
@@ -157,7 +157,7 @@ public class UIManager : MonoBehaviour
                 playerCamera.gameObject.SetActive(false); // Disable the player
                 // Frees the pointer so it can reach the buttons.
                 Cursor.lockState = CursorLockMode.None;
-                isMM = true; // Update the isMM variable to indicate that we are in the main MM
+                isInMainMenu = true; // Update the isInMainMenu variable to indicate that we are in the main menu
             }
         }
     }
@@ -170,14 +170,14 @@ public class UIManager : MonoBehaviour
 
     public void StartGame()
     {
-        // Disable main MM UI
+        // Disable main menu UI
         mainMenuUI.SetActive(false);
 
         // Switch to the player camera
         playerCamera.gameObject.SetActive(true); // Enable the player camera
         // The player camera goes on before the menu camera goes off.
         mainMenuCamera.gameObject.SetActive(false); // Disable the main menu camera
-        isMM = false; // Update the isMM variable
+        isInMainMenu = false; // Update the isInMainMenu variable
         // A locked pointer stays centred and hidden while mouse deltas drive the view.
         Cursor.lockState = CursorLockMode.Locked; // Lock the cursor for gameplay
     }
